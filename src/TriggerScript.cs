@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TriggerScript : MonoBehaviour {
+
+    void OnTriggerEnter(Collider other)
+    {
+        Destroy(other.gameObject);
+    }
+}
