@@ -49,9 +49,11 @@ public GUIStyle noGuiStyle;
 	{
 		if(GUI.Button(new Rect(loginPos.x, loginPos.y, guiSize.x, guiSize.x), facebookLogIn, noGuiStyle))
 		{
+			FB.Login("email,publish_actions");
 		}
 		if(GUI.Button(new Rect(logoutPos.x, logoutPos.y, guiSize.x, guiSize.x), facebookLogOut, noGuiStyle))
 		{
+			FB.Logout();
 		}
 	}
 }
