@@ -128,7 +128,7 @@ public static class Scenes {
 		GameObject tree = Obj("Tree", 8, 1, 20);
 		Add<Animation>(tree);
 		Add<AnimationPause>(tree);
-		Add<TriggerScript>(Box(Obj("Cleaner", 0, 1, -10), 20, 4, 1));
+		Add<TriggerScript>(Box(Obj("Cleaner", 0, 1, -20), 20, 4, 1));
 
 		GameObject snowSound = Prefab(Obj("SnowSound"));
 		Flake(LaneX(2), 10, snowSound);

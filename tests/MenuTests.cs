@@ -90,7 +90,9 @@ public class MenuTests : Play {
 		PlayerPrefs.SetInt("Snowflakes", 249);
 		Run("load Tier5", "tap 1200 340", "wait 0.5", "tap 640 340");
 		Assert.Equal(0, Pref("hat42Unlocked"));
+		PlayerPrefs.SetInt("hat10Unlocked", 1);
 		Run("load Tier1");
+		Assert.Null(Find("Lock10"));
 		for (int step = 0; step < 9; step++) {
 			Run("tap 1200 340");
 		}

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -100,11 +101,13 @@ public class RunTests : Play {
 		Assert.True(Drawn("shieldTexture"));
 		Assert.NotNull(Find("ShieldBubble(Clone)"));
 		Assert.Null(Find("2xScorePowerUp"));
-		Run("wait 11");
-		Assert.False(PlayerHealth.shielded);
-		Assert.False(Drawn("shieldTexture"));
+		Run("wait " + (PlayerHealth.powerUpTimer - 0.5f).ToString(CultureInfo.InvariantCulture));
+		Assert.True(PlayerHealth.shielded);
 		Assert.Null(Find("ShieldBubble(Clone)"));
 		Assert.NotNull(Find("ShieldPop(Clone)"));
+		Run("wait 1");
+		Assert.False(PlayerHealth.shielded);
+		Assert.False(Drawn("shieldTexture"));
 	}
 
 	[Fact]

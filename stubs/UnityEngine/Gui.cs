@@ -78,23 +78,16 @@ namespace UnityEngine {
 		public int fontSize;
 		public TextAnchor alignment;
 		public bool wordWrap;
-		public RectOffset padding = new RectOffset(0, 0, 0, 0);
+		public RectOffset padding;
 		public bool stretchHeight;
 		public bool stretchWidth;
 	}
 
+	/// <summary>
+	/// Layout is not rendered, so the padding is not kept.
+	/// </summary>
 	public class RectOffset {
-		public int left;
-		public int right;
-		public int top;
-		public int bottom;
-
-		public RectOffset (int left, int right, int top, int bottom) {
-			this.left = left;
-			this.right = right;
-			this.top = top;
-			this.bottom = bottom;
-		}
+		public RectOffset (int left, int right, int top, int bottom) { }
 	}
 
 	public enum TextAnchor { UpperLeft }

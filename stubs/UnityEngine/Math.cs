@@ -35,8 +35,8 @@ namespace UnityEngine {
 
 		internal float this[int axis] { get { return axis == 0 ? x : axis == 1 ? y : z; } }
 
-		public float magnitude { get { return (float) Math.Sqrt(x * x + y * y + z * z); } }
-		public Vector3 normalized { get { return this * (1 / magnitude); } }
+		internal float magnitude { get { return (float) Math.Sqrt(x * x + y * y + z * z); } }
+		internal Vector3 normalized { get { return this * (1 / magnitude); } }
 
 		public static float Distance (Vector3 a, Vector3 b) {
 			return (a - b).magnitude;
