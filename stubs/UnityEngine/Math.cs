@@ -11,7 +11,7 @@ namespace UnityEngine {
 		public float x;
 		public float y;
 
-		public Vector2 (float x, float y) {
+		internal Vector2 (float x, float y) {
 			this.x = x;
 			this.y = y;
 		}
@@ -62,7 +62,7 @@ namespace UnityEngine {
 		public float z;
 		public float w;
 
-		public Quaternion (float x, float y, float z, float w) {
+		internal Quaternion (float x, float y, float z, float w) {
 			this.x = x;
 			this.y = y;
 			this.z = z;
@@ -126,7 +126,7 @@ namespace UnityEngine {
 		public float b;
 		public float a;
 
-		public Color (float r, float g, float b, float a) {
+		internal Color (float r, float g, float b, float a) {
 			this.r = r;
 			this.g = g;
 			this.b = b;

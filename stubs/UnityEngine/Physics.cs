@@ -67,8 +67,9 @@ namespace UnityEngine {
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) {
 			hitInfo = new RaycastHit();
 			float nearest = maxDistance;
+			Vector3 unit = direction.normalized;
 			foreach (Collider collider in Engine.Live<Collider>()) {
-				float distance = collider.Entry(origin, direction.normalized);
+				float distance = collider.Entry(origin, unit);
 				if (distance >= 0 && distance <= nearest) {
 					nearest = distance;
 					hitInfo.collider = collider;
