@@ -172,7 +172,10 @@ public static class Scenes {
 		GameObject pickup = Box(Obj(tag + "PowerUp", x, 1.4f, z, tag), 1, 1, 1);
 		Add<snowFlakeMove>(pickup);
 		Add<PowerUpDestroy>(pickup);
-		Add<Rotate>(pickup).rotateSpeed = 90;
+		// The model spins; the pickup itself moves along its own forward axis, so it must not.
+		GameObject model = Obj(tag + "Model", x, 1.4f, z);
+		model.transform.parent = pickup.transform;
+		Add<Rotate>(model).rotateSpeed = 90;
 		return pickup;
 	}
 

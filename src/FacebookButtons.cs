@@ -47,11 +47,11 @@ public GUIStyle noGuiStyle;
 	
 	void OnGUI()
 	{
-		if(GUI.Button(new Rect(loginPos.x, loginPos.y, guiSize.x, guiSize.x), facebookLogIn, noGuiStyle))
+		if(GUI.Button(new Rect(loginPos.x, loginPos.y, guiSize.x, guiSize.y), facebookLogIn, noGuiStyle))
 		{
 			FB.Login("email,publish_actions");
 		}
-		if(GUI.Button(new Rect(logoutPos.x, logoutPos.y, guiSize.x, guiSize.x), facebookLogOut, noGuiStyle))
+		if(GUI.Button(new Rect(logoutPos.x, logoutPos.y, guiSize.x, guiSize.y), facebookLogOut, noGuiStyle))
 		{
 			FB.Logout();
 		}

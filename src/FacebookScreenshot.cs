@@ -373,7 +373,7 @@ public sealed class FacebookScreenshot : MonoBehaviour
 		// A lower GUI.depth is drawn on top, so this button covers OnGUI output from scripts with
 		// a higher depth.
 		GUI.depth = -1;
-		if(GUI.Button(new Rect(guiPos.x, guiPos.y, guiSize.x, guiSize.x), inviteFriends, noGuiStyle))
+		if(GUI.Button(new Rect(guiPos.x, guiPos.y, guiSize.x, guiSize.y), inviteFriends, noGuiStyle))
 		{
 			// Nothing in this block changes the login state, so a logged-in press never also
 			// reaches the login branch below. The hat flag is saved before the screenshot starts,
@@ -397,6 +397,8 @@ public sealed class FacebookScreenshot : MonoBehaviour
         {
             GUILayout.BeginHorizontal();
             GUILayout.BeginVertical();
+            GUILayout.EndVertical();
+            GUILayout.EndHorizontal();
         }
         
     }
@@ -438,6 +440,7 @@ public sealed class FacebookScreenshot : MonoBehaviour
     	tex.Apply();
 		
 		byte[] screenshot = tex.EncodeToPNG();
+		Destroy(tex);
 		
     	var wwwForm = new WWWForm();
     	// The image and message fields form the multipart body of the upload; the message is

@@ -51,7 +51,7 @@ public class RateAppScene : MonoBehaviour {
 		
 		if(GUI.Button(new Rect(graphic1X, graphicPosY, graphicSize.x, graphicSize.y), yesGraphic, noGuiStyle))
 		{
-			Application.OpenURL("com.RendaRel.RunFrostyRun");
+			Application.OpenURL("market://details?id=com.RendaRel.RunFrostyRun");
 			hatsUnlocked = hatsUnlocked+1;
 			PlayerPrefs.SetInt("hatsUnlocked", hatsUnlocked);
 			PlayerPrefs.SetInt("hat42Unlocked", 1);

@@ -7,6 +7,6 @@ public class Rotate : MonoBehaviour
 
 	void Update ()
 	{
-		transform.Rotate(0.0f,transform.rotation.y * rotateSpeed ,0.0f);
+		transform.Rotate(0.0f,rotateSpeed * Time.deltaTime ,0.0f);
 	}
 }

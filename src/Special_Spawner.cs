@@ -29,7 +29,7 @@ public class Special_Spawner : MonoBehaviour
 	 if(paused == false)
 	 {	
 		specialSpawn = Random.Range(1,10);
-		specialLane = Random.Range(0,totalEmptyLanes-1);
+		specialLane = Random.Range(0,totalEmptyLanes);
 		if (specialSpawn == 1 || specialSpawn == 2)
 		{
 
@@ -52,7 +52,7 @@ public class Special_Spawner : MonoBehaviour
 }
 void SpecialSpawner()
 {
-	powerupSpawn = Random.Range(1,10);
+	powerupSpawn = Random.Range(1,11);
 	if(powerupSpawn == 1 || powerupSpawn == 2)//spawn shield
 	{
 		Instantiate(shield,emptyLanes[specialLane].transform.position,Quaternion.identity);

@@ -12,7 +12,9 @@ public class FacebookTests : Play {
 
 	[Fact]
 	public void ShareLogsInThenUploadsAScreenshot () {
-		Run("load GameOver", "tap 1200 620");
+		Run("load GameOver", "tap 1200 670");
+		Assert.False(FB.IsLoggedIn);
+		Run("tap 1200 620");
 		Assert.True(FB.IsLoggedIn);
 		Assert.Equal(0, Pref("hat43Unlocked"));
 		Run("tap 1200 620");
@@ -28,11 +30,11 @@ public class FacebookTests : Play {
 
 	[Fact]
 	public void FacebookButtonsLogInAndOut () {
-		Run("load Facebook", "tap 360 400");
+		Run("load Facebook", "tap 360 270");
 		Assert.True(FB.IsLoggedIn);
 		Run("tap 1200 620");
 		Assert.Single(Directory.GetFiles(photos, "*.png"));
-		Run("tap 920 400");
+		Run("tap 920 270");
 		Assert.False(FB.IsLoggedIn);
 		Run("tap 1200 620");
 		Assert.True(FB.IsLoggedIn);

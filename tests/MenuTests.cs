@@ -171,6 +171,6 @@ public class MenuTests : Play {
 			Assert.Equal(1, Pref("hat42Unlocked"));
 			Assert.Equal(answer + 1, Pref("hatsUnlocked"));
 		}
-		Assert.Single(log.ToString().Split('\n'), line => line.StartsWith("OpenURL: "));
+		Assert.StartsWith("OpenURL: market://details?id=", Assert.Single(log.ToString().Split('\n'), line => line.StartsWith("OpenURL: ")));
 	}
 }

@@ -94,7 +94,9 @@ public class RunTests : Play {
 
 	[Fact]
 	public void ShieldPickupStartsAnEffectThatEnds () {
-		Run("load Game", "wait 1.2");
+		Run("load Game", "wait 0.6");
+		Assert.InRange(Find("ShieldModel").transform.rotation.y, 0.4, 0.5);
+		Run("wait 0.6");
 		Assert.True(PlayerHealth.shielded);
 		Assert.InRange(PlayerHealth.powerUpTimer, 7, 11);
 		Assert.Contains("PlayOneShot: Shield", log.ToString());
@@ -129,7 +131,7 @@ public class RunTests : Play {
 			return Engine.objects.Where(go => go.name.EndsWith("(Clone)") && go.transform.position.z == 600).ToList();
 		}).ToList();
 		Assert.Contains(spawned, go => go.name == "Snowflake(Clone)");
-		Assert.All(spawned, go => Assert.Contains(go.transform.position.x, new float[] { -3, -1, 1 }));
+		Assert.All(spawned, go => Assert.Contains(go.transform.position.x, new float[] { -3, -1, 1, 3 }));
 	}
 
 	[Fact]

@@ -65,6 +65,7 @@ namespace UnityEngine {
 		public static void BeginHorizontal () { }
 		public static void EndHorizontal () { }
 		public static void BeginVertical () { }
+		public static void EndVertical () { }
 		public static bool Button (string text, params GUILayoutOption[] options) { return false; }
 		public static void Label (string text, params GUILayoutOption[] options) { }
 		public static string TextField (string text) { return text; }

@@ -29,7 +29,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// The object, or the component, is gone at the end of the frame; null does nothing.
+		/// The object, the component or the texture is gone at the end of the frame; null does nothing.
 		/// </summary>
 		public static void Destroy (Object obj) {
 			if (obj != null) {
@@ -311,7 +311,10 @@ namespace UnityEngine {
 				component.gameObject.components.Remove(component);
 				return;
 			}
-			GameObject go = (GameObject) obj;
+			GameObject go = obj as GameObject;
+			if (go == null) {
+				return;
+			}
 			go.transform.parent = null;
 			objects.Remove(go);
 			foreach (Transform child in go.transform.children.ToArray()) {
