@@ -177,13 +177,13 @@ public sealed class FacebookScreenshot : MonoBehaviour
         }
         // The comma-separated ids become the exclude list, which is passed after the filter
         // string; an empty field passes null.
-        string[] filters = FriendSelectorExcludeIds == string.Empty ? null : FriendSelectorExcludeIds.Split(',');
+        string[] excludeIds = FriendSelectorExcludeIds == string.Empty ? null : FriendSelectorExcludeIds.Split(',');
 
         FB.AppRequest(
             FriendSelectorMessage,
             null,
             FriendSelectorFilters,
-            filters,
+            excludeIds,
             maxRecipients,
             FriendSelectorData,
             FriendSelectorTitle,
